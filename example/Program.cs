@@ -20,5 +20,5 @@ foreach (GameObject prefab in ObjectDB.instance.GetItemPrefab("Hammer").GetCompo
 GameObject pyramid = UnityEngine.Object.Instantiate(ZNetScene.instance.GetPrefab("AztecPyramid"));
 foreach (string collider in new[] { "new/collider", "worn/collider", "broken/collider" })
 {
-    Console.WriteLine($"Placed AztecPyramid, {collider}: area {pyramid.transform.Find(collider).GetComponent<EffectArea>().m_type}");
+    Console.WriteLine($"Placed AztecPyramid, {collider}: area {pyramid.transform.Find(collider).gameObject.GetComponent<EffectArea>().m_type}");
 }
