@@ -51,7 +51,7 @@ public class PluginTests
         AssertPiece("AztecStatue10", "Aztec Statue 10", "Stone", 5, true, global::Piece.PieceCategory.Building, "piece_stonecutter");
         AssertPiece("AztecWell", "Aztec Well", "Stone", 5, true, global::Piece.PieceCategory.Misc, "piece_stonecutter");
         AssertPiece("AztecRoof1", "Aztec Roof 1", "Wood", 5, true, global::Piece.PieceCategory.Building, "piece_workbench");
-        AssertPiece("CobbleFloor4", "Cobble Floor 4", "SwordCheat", 1, false, global::Piece.PieceCategory.Misc, "piece_stonecutter");
+        AssertPiece("CobbleFloor4", "Cobble Floor 4", "Stone", 5, true, global::Piece.PieceCategory.Misc, "piece_stonecutter");
         Assert.Equal(0, Plugin.Config.Count);
     }
 

@@ -575,7 +575,7 @@ namespace AztecPieces.PieceManager
 
             BuildPiece CobbleFloor4 = new BuildPiece("aztecbuildbundle", "CobbleFloor4", "assets");
             CobbleFloor4.Name.English("Cobble Floor 4");
-            CobbleFloor4.RequiredItems.Add("SwordCheat", 1, false);
+            CobbleFloor4.RequiredItems.Add("Stone", 5, true);
             CobbleFloor4.Category.Set(BuildPieceCategory.Misc);
             CobbleFloor4.Crafting.Set(CraftingTable.StoneCutter);
             EffectManager.PrefabsToSet.Add(CobbleFloor4.Prefab);
