@@ -127,7 +127,7 @@ public static class StringExtensionMethods
 /// <summary>The game's main scene. Its prefabs are the game's assets, made once; each Load starts the scene anew.</summary>
 public static class MainScene
 {
-    private static readonly List<GameObject> items = new[] { "Stone", "Wood", "SwordCheat", "Hammer" }.Select(name => Asset(name, typeof(ItemDrop))).ToList();
+    private static readonly List<GameObject> items = new[] { "Stone", "Wood", "Hammer" }.Select(name => Asset(name, typeof(ItemDrop))).ToList();
 
     private static readonly List<GameObject> prefabs = items
         .Concat(new[] { "piece_workbench", "piece_stonecutter" }.Select(name => Asset(name, typeof(CraftingStation))))
@@ -136,7 +136,7 @@ public static class MainScene
 
     static MainScene()
     {
-        items[3].GetComponent<ItemDrop>().m_itemData.m_shared.m_buildPieces = Asset("_HammerPieceTable", typeof(PieceTable)).GetComponent<PieceTable>();
+        items[2].GetComponent<ItemDrop>().m_itemData.m_shared.m_buildPieces = Asset("_HammerPieceTable", typeof(PieceTable)).GetComponent<PieceTable>();
         new Material(new Shader { name = "Custom/Piece" }) { name = "RoofShingles" };
     }
 
